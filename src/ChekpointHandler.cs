@@ -195,8 +195,6 @@ public class ChekpointHandler : MonoBehaviour
             }
 
 
-        // Uses world position here, while the trigger handler below copies localPosition, so the
-        // two only match when the waypoints' parent sits at the origin.
         transform.position = container.waypoints[currentPoint].transform.position;
         transform.rotation = container.waypoints[currentPoint].transform.rotation;
     }
@@ -219,7 +217,7 @@ public class ChekpointHandler : MonoBehaviour
                 ScoreManager.Instance.AddScore(20);
                 scoreAnim.Play("Score");
                 currentPoint++;
-                Vector3 pos = container.waypoints[currentPoint].transform.localPosition;
+                Vector3 pos = container.waypoints[currentPoint].transform.position;
                 Quaternion rot = container.waypoints[currentPoint].transform.rotation;
                 transform.position = pos;
                 transform.rotation = rot;

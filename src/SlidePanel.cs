@@ -7,6 +7,18 @@ public class SlidePanel : MonoBehaviour
 
 	public float menuOffset;
 
+	public void ToggleMenu()
+	{
+		if (isMenuOpen)
+		{
+			StartCoroutine(SlideUp());
+		}
+		else
+		{
+			StartCoroutine(SlideDown());
+		}
+	}
+
 	private IEnumerator SlideUp()
 	{
 		// Steps from 0 to -90 in tens, 0.1 s apart, then settles at -100 after about one second.
