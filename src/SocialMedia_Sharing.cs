@@ -18,33 +18,16 @@ public class SocialMedia_Sharing : MonoBehaviour
 	{
 		// This handle reads Intent's static action and extra key constants.
 		AndroidJavaClass intentClass = new AndroidJavaClass("android.content.Intent");
-		AndroidJavaObject intent = new AndroidJavaObject("android.content.Intent", new object[0]);
-		intent.Call<AndroidJavaObject>("setAction", new object[]
-		{
-			intentClass.GetStatic<string>("ACTION_SEND")
-		});
-		intent.Call<AndroidJavaObject>("setType", new object[]
-		{
-			"text/plain"
-		});
+		AndroidJavaObject intent = new AndroidJavaObject("android.content.Intent");
+		intent.Call<AndroidJavaObject>("setAction", intentClass.GetStatic<string>("ACTION_SEND"));
+		intent.Call<AndroidJavaObject>("setType", "text/plain");
 		// The subject comes from the declared name field, which hides the inherited object name.
-		intent.Call<AndroidJavaObject>("putExtra", new object[]
-		{
-			intentClass.GetStatic<string>("EXTRA_SUBJECT"),
-			this.name
-		});
-		intent.Call<AndroidJavaObject>("putExtra", new object[]
-		{
-			intentClass.GetStatic<string>("EXTRA_TEXT"),
-			this.AppstoreLink
-		});
+		intent.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_SUBJECT"), this.name);
+		intent.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), this.AppstoreLink);
 		// The intent has to be started from Unity's current activity. ACTION_SEND with text/plain
 		// lets Android offer every app that accepts shared text.
 		AndroidJavaObject unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 		AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
-		currentActivity.Call("startActivity", new object[]
-		{
-			intent
-		});
+		currentActivity.Call("startActivity", intent);
 	}
 }
