@@ -4,7 +4,7 @@ using UnityEngine.UI;
 
 public class ScoreManager : MonoBehaviour
 {
-	private static ScoreManager _Insatance;
+	private static ScoreManager _instance;
 
 	public int score;
 
@@ -21,11 +21,11 @@ public class ScoreManager : MonoBehaviour
 	{
 		get
 		{
-			if (_Insatance == null)
+			if (_instance == null)
 			{
-				_Insatance = UnityEngine.Object.FindObjectOfType<ScoreManager>();
+				_instance = UnityEngine.Object.FindObjectOfType<ScoreManager>();
 			}
-			return _Insatance;
+			return _instance;
 		}
 	}
 
@@ -68,13 +68,13 @@ public class ScoreManager : MonoBehaviour
 	private void UpdateScore()
 	{
 		// Level 0 shows the saved total, and any later level shows this level's count.
-		if (UnityEngine.Application.loadedLevel > 0)
+		if (Application.loadedLevel > 0)
 		{
-			scoreText.text = string.Empty + tempCountScores;
+			scoreText.text = tempCountScores.ToString();
 		}
-		else if (UnityEngine.Application.loadedLevel <= 0)
+		else if (Application.loadedLevel <= 0)
 		{
-			totalScores.text = string.Empty + score;
+			totalScores.text = score.ToString();
 		}
 		// Saves the total on every call, which includes every frame through Update.
 		PlayerPrefs.SetInt("HightScore", score);
